@@ -49,9 +49,9 @@ public class Timerscript : MonoBehaviour
 		best=PlayerPrefs.GetFloat("Best", 0);
 		worst=PlayerPrefs.GetFloat("Worst", 0);
 
-		// The session-average counter starts from the static solve count, while total starts at
-		// zero each load.
+		// The session average goes on from the solves kept in the static results.
 		i=index;
+		total=results.Sum();
 
 		averageof5value=PlayerPrefs.GetFloat("Averageof5", averageof5value);
 		averageof12value=PlayerPrefs.GetFloat("Averageof12", averageof12value);
@@ -136,10 +136,9 @@ public class Timerscript : MonoBehaviour
 }
 
 public void averageof5Function() {
-	// Sums the first five entries in the list, i.e. the oldest solves, not the latest.
 	if(i >= 5) {
 		for(int x=0; x<5; x++) {
-			valueof5elements+=results[x];
+			valueof5elements+=results[index-1-x];
 		}
 
 		averageof5value=valueof5elements/5;
@@ -150,7 +149,7 @@ public void averageof5Function() {
 public void averageof12Function() {
 	if(i >= 12) {
 		for(int x=0; x<12; x++) {
-			valueof12elements+=results[x];
+			valueof12elements+=results[index-1-x];
 		}
 
 		averageof12value=valueof12elements/12;
@@ -161,7 +160,7 @@ public void averageof12Function() {
 public void averageof100Function() {
 	if(i >= 100) {
 		for(int x=0; x<100; x++) {
-			valueof100elements+=results[x];
+			valueof100elements+=results[index-1-x];
 		}
 
 		averageof100value=valueof100elements/100;
