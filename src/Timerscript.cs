@@ -85,13 +85,13 @@ public class Timerscript : MonoBehaviour
             
 			index++;
             
-			lastsolves.text = String.Join("  ", results);
+			lastsolves.text = (lastsolves.text + "  " + results[index-1]).Trim();
 
-			/* obliczanie najlepszego, najgorszego, średniej czasu na podstawie wyników z listy */
-			best = results.Min();
+			/* obliczanie najlepszego, najgorszego, średniej czasu na podstawie wyników z listy i zapisanych w PlayerPrefs */
+			best = best > 0 ? Math.Min(best, results.Min()) : results.Min();
 			besttime.text = best.ToString("0.00");
 
-			worst = results.Max();
+			worst = Math.Max(worst, results.Max());
 			worsttime.text = worst.ToString("0.00");
 			
 			averageof5Function();

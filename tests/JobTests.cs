@@ -11,6 +11,17 @@ public class JobTests
 {
 	public JobTests()
 	{
+		// A fresh install: the last test's screen goes unsaved.
+		GameObject.scene.Clear();
+		PlayerPrefs.SetFloat("Best", 0);
+		PlayerPrefs.SetFloat("Worst", 0);
+		PlayerPrefs.SetString("Last solves", "");
+		NewRun();
+	}
+
+	// A new run of the app: the static solves go, PlayerPrefs stay.
+	static void NewRun()
+	{
 		Timerscript.results.Clear();
 		Timerscript.index = 0;
 		Timerscript.value = 0;
@@ -84,6 +95,9 @@ public class JobTests
 		Assert.Equal("3.75", Text("WorstStat"));
 		Solve("2");
 		Assert.Equal("2.92", Text("Average"));
+		NewRun();
+		Solve("3.5");
+		Assert.Equal(("3.75  3  2  3.5", "2.00", "3.75"), (Text("LastSolves"), Text("Best"), Text("Worst")));
 	}
 
 	[Fact]
