@@ -11,8 +11,8 @@ public class JobTests
 {
 	public JobTests()
 	{
-		// A fresh install: the last test's screen goes unsaved.
-		GameObject.scene.Clear();
+		// A fresh install: the last test's screen closes, then what it saved goes.
+		GameObject.scene.ToList().ForEach(Object.Destroy);
 		PlayerPrefs.SetFloat("Best", 0);
 		PlayerPrefs.SetFloat("Worst", 0);
 		PlayerPrefs.SetString("Last solves", "");
